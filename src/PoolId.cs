@@ -4,6 +4,7 @@ using System.Text.Json.Serialization;
 namespace Duende.Spaces;
 
 [ValueOf<int>]
+[JsonConverter(typeof(PoolIdJsonConverter))]
 public partial record PoolId
 {
     /// <summary>

@@ -60,6 +60,7 @@ public static class SpacesServiceCollectionExtensions
             .AddMapping(SpacesCategoryExtensions.Spaces, storageInstanceId);
 
         // Storage side wiring (always required when Spaces is enabled).
+        services.AddTransient<IStorageFactory, SpacesStorageFactory>();
         services.AddTransient<IPartitionedStorageFactory, SpacesPartitionedStorageFactory>();
         // The concrete default factory stays resolvable by its own type, so the space-aware
         // factory registered above can take it as a dependency. TryAdd keeps a host's earlier

@@ -11,7 +11,7 @@ internal sealed class SpacesStorageFactory(IPooledStore pooledStore, ISpaceConte
         {
             // Having this returned when SpaceId.Default is required, otherwise,
             // we have an infinite loop
-            return pooledStore.OpenPool(Storage.Internal.PoolId.Default);
+            return pooledStore.OpenPool(Duende.Storage.Internal.PoolId.Default);
         }
         
         // A space that cannot be found has no pool to fall back on, so this throws instead of

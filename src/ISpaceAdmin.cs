@@ -1,0 +1,6 @@
+namespace Duende.Spaces;
+
+public interface ISpaceAdmin
+{
+    Task CreateSpace(Space space, CancellationToken ct);
+}

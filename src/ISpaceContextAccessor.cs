@@ -1,0 +1,8 @@
+namespace Duende.Spaces;
+
+public interface ISpaceContextAccessor
+{
+    SpaceId? CurrentSpaceId { get; set; }
+
+    SpaceId GetSpaceIdOrDefault();
+}

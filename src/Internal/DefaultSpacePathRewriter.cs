@@ -1,0 +1,3 @@
+namespace Duende.Spaces.Internal;
+
+internal sealed class DefaultSpacePathRewriter : ISpacePathRewriter;

@@ -1,0 +1,3 @@
+namespace Duende.Spaces.Internal.Licensing;
+
+internal sealed class SpacesLicenseValidator;

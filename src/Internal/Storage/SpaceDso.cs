@@ -1,0 +1,6 @@
+namespace Duende.Spaces.Internal.Storage;
+
+internal static class SpaceDso
+{
+    internal sealed record V1(string SpaceId, int PoolId);
+}

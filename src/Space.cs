@@ -1,0 +1,3 @@
+namespace Duende.Spaces;
+
+public sealed record Space(SpaceId Id, PoolId PoolId);

@@ -1,0 +1,3 @@
+namespace Duende.Spaces;
+
+internal sealed class SpaceRouting;

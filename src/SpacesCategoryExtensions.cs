@@ -1,0 +1,6 @@
+namespace Duende.Spaces;
+
+public static class SpacesCategoryExtensions
+{
+    public const string Spaces = "Spaces";
+}

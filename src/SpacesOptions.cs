@@ -1,0 +1,3 @@
+namespace Duende.Spaces;
+
+public sealed class SpacesOptions;
