@@ -83,7 +83,7 @@ public static class SpacesServiceCollectionExtensions
         services.AddTransient<IAmbientOutboxProcessingContextProvider, SpaceAwareAmbientOutboxProcessingContext>();
         services.TryAddTransient<ISpaceAdmin, SpaceAdmin>();
 
-        // Hybrid cache: register IHybridCache (in-process layer) so the per-request hybrid cache
+        // Hybrid cache: register HybridCache (in-process layer) so the per-request hybrid cache
         // provider has a real backend, then replace the plain IHybridCacheFactory with one that
         // pairs that with the durable cache reader+writer.
         services.AddHybridCache();
